@@ -123,6 +123,10 @@ namespace Nirvana.Example
                 case "web": ChannelAgent.OpenWebView(words[1]); break;
                 case "exit": Platform.Singleton().RequestExit(); break;
                 case "refresh": Platform.Singleton().RequestUserInfo(); break;
+                case "record": AudioRecorder.Start(); break;
+                case "stop": Console.WriteLine("clip: " + AudioRecorder.Stop()); break;
+                case "play": Console.WriteLine("play: " + AudioRecorder.PlayRecord(words[1])); break;
+                case "stopplay": AudioRecorder.StopPlayRecord(); break;
                 default: Console.WriteLine("unknown command: " + words[0]); break;
             }
         }
