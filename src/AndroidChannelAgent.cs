@@ -14,10 +14,6 @@ namespace Nirvana
         /// Created once and registered with the Java side when the accessor is first obtained.
         /// </summary>
         private static ChannelAgentEventListener javaListener = new ChannelAgentEventListener();
-        private static LoginData loginData;
-        private static ChargeData chargeDate;
-
-        private static string initResult;
         #endregion
 
         #region API Implement
@@ -181,10 +177,7 @@ namespace Nirvana
             {
                 if (ChannelAgent.initCallback != null)
                 {
-                    // Kept in a static field, so the posted task reads whatever result came last
-                    // when it runs.
-                    initResult = result;
-                    ToMainThread.PostTask(()=> ChannelAgent.initCallback(initResult));
+                    ToMainThread.PostTask(()=> ChannelAgent.initCallback(result));
                 }
             }
 
@@ -194,7 +187,7 @@ namespace Nirvana
                 {
                     // Built here on the Java callback thread; only the handler call itself is
                     // posted to the main thread.
-                    loginData = new LoginData();
+                    LoginData loginData = new LoginData();
 
                     loginData.AccountId = javaLoginData.Call<string>("GetAccountId");
                     loginData.Token = javaLoginData.Call<string>("GetToken");
@@ -236,7 +229,7 @@ namespace Nirvana
             {
                 if (ChannelAgent.chargeCallback != null)
                 {
-                    chargeDate = new ChargeData();
+                    ChargeData chargeDate = new ChargeData();
                     chargeDate.OpenId = javaChargeData.Call<string>("GetOpenId");
                     chargeDate.OpenKey = javaChargeData.Call<string>("GetOpenKey");
                     chargeDate.PayToken = javaChargeData.Call<string>("GetPayToken");

@@ -88,6 +88,13 @@ namespace Nirvana.Tests
             HostPlayer.RunFrame();
             Assert.Equal(("ord-2", "", "session-ord-2"), (chargeData.OrderId, chargeData.Error, chargeData.SessionId));
             Assert.Equal("paytoken-ord-2-" + chargeData.TimeStamp, chargeData.PayToken);
+
+            var orders = new System.Collections.Generic.List<string>();
+            ChannelAgent.SetChargeCallBack(data => orders.Add(data.OrderId));
+            ChannelAgent.Charge("ord-3", "gem60");
+            ChannelAgent.Charge("ord-4", "gem60");
+            HostPlayer.RunFrame();
+            Assert.Equal(new[] { "ord-3", "ord-4" }, orders);
         }
 
         [Fact]
