@@ -8,7 +8,7 @@ namespace Nirvana
     /// </summary>
     static class AndroidChannelAgent
     {
-        private static AndroidJavaObject activity;
+        private static AndroidJavaObject accessor;
         #region Event Callback Variable
         /// <summary>
         /// Created once and registered with the Java side when the accessor is first obtained.
@@ -19,9 +19,7 @@ namespace Nirvana
         #region API Implement
         internal static void Init()
         {
-            AndroidJavaObject activity = GetActivity();
-
-            activity.Call("Init");
+            GetAccessor().Call("Init");
         }
 
         /// <summary>
@@ -31,8 +29,7 @@ namespace Nirvana
         internal static void Charge(string orderid, string productId, int count = 1)
         {
             OnUserInfoGet();
-            AndroidJavaObject activity = GetActivity();
-            activity.Call("Charge", orderid, productId, count);
+            GetAccessor().Call("Charge", orderid, productId, count);
         }
 
         internal static void Pay(PayRequest request)
@@ -40,7 +37,6 @@ namespace Nirvana
             OnUserInfoGet();
             // A fresh Java request is built per call; Type is not copied across.
             AndroidJavaObject payRequest = new AndroidJavaObject("com.nirvana.channelagent.PayRequest");
-            AndroidJavaObject activity = AndroidChannelAgent.GetActivity();
              
             payRequest.Call("SetOrderId", request.OrderId);
             payRequest.Call("SetProductId", request.ProductId);
@@ -50,80 +46,68 @@ namespace Nirvana
             payRequest.Call("SetMoneyAmount", request.MoneyAmount);
             payRequest.Call("SetCurrencyAmount", request.CurrencyAmount);
             payRequest.Call("SetCurrencyName", request.CurrencyName);
-            activity.Call("Pay", payRequest);
+            GetAccessor().Call("Pay", payRequest);
         }
 
         internal static void Login()
         {
             OnUserInfoGet();
-            AndroidJavaObject activity = GetActivity();
-            activity.Call("Login");
+            GetAccessor().Call("Login");
         }
 
         internal static void Logout()
         {
             OnUserInfoGet();
-            AndroidJavaObject activity = GetActivity();
-            activity.Call("Logout");
+            GetAccessor().Call("Logout");
         }
 
         internal static string GetAgentId()
         {
-            AndroidJavaObject activity = GetActivity();
-            return activity.Call<string>("AgentId");
+            return GetAccessor().Call<string>("AgentId");
         }
 
         internal static string GetAccountVariant()
         {
-            AndroidJavaObject activity = GetActivity();
-            return activity.Call<string>("AccountVariant");
+            return GetAccessor().Call<string>("AccountVariant");
         }
 
         internal static void BehaviourTrigger(BehaviourType behaviour)
         {
             OnUserInfoGet();
-            AndroidJavaObject activity = GetActivity();
-            activity.Call("OnBehaviourTrigger", behaviour.ToString());
+            GetAccessor().Call("OnBehaviourTrigger", behaviour.ToString());
         }
 
         internal static bool SDKHasUpdateVoid() {
-            AndroidJavaObject activity = GetActivity();
-            return activity.Call<bool>("SDKHasUpdateVoid");
+            return GetAccessor().Call<bool>("SDKHasUpdateVoid");
         }
 
         internal static bool NeedHotCloud() {
-            AndroidJavaObject activity = GetActivity();
-            return activity.Call<bool>("NeedHotCloud");
+            return GetAccessor().Call<bool>("NeedHotCloud");
         }
 
         internal static void OpenWebView(string url)
         {
-            AndroidJavaObject activity = GetActivity();
-            activity.Call("OpenWebView", url);
+            GetAccessor().Call("OpenWebView", url);
         }
 
         internal static void FacebookActive(string activeType)
         {
-            AndroidJavaObject activity = GetActivity();
-            activity.Call("FacebookActive", activeType);
+            GetAccessor().Call("FacebookActive", activeType);
         }
 
         internal static void GetSdkInfo()
         {
-            AndroidJavaObject activity = GetActivity();
-            AndroidJavaObject sdkDateSource = activity.Call<AndroidJavaObject>("GetSdkInfo");
-            ChannelAgent.SdkData.FillAndroidDataSource(sdkDateSource);
+            AndroidJavaObject javaSdkInfo = GetAccessor().Call<AndroidJavaObject>("GetSdkInfo");
+            ChannelAgent.SdkData.FillAndroidDataSource(javaSdkInfo);
         }
 
         internal static void ConnectSdkGM()
         {
-            AndroidJavaObject activity = GetActivity();
-            activity.Call("ConnectSdkGM");
+            GetAccessor().Call("ConnectSdkGM");
         }
 
         internal static void SdkShared(string sharedType) {
-            AndroidJavaObject activity = GetActivity();
-            activity.Call("SdkShared", sharedType);
+            GetAccessor().Call("SdkShared", sharedType);
         }
 
 
@@ -139,8 +123,7 @@ namespace Nirvana
                 ChannelAgent.userInfoRefreshAction(ChannelAgent.UserData);
             }
             ChannelAgent.UserData.FillAndroidDataSource(userInfo);
-            AndroidJavaObject activity = GetActivity();
-            activity.Call("OnUserInfoGet", userInfo);
+            GetAccessor().Call("OnUserInfoGet", userInfo);
         }
         #endregion
 
@@ -149,16 +132,15 @@ namespace Nirvana
         /// <summary>
         /// Lazily fetches the accessor and registers the listener once; every later call reuses it.
         /// </summary>
-        private static AndroidJavaObject GetActivity()
+        private static AndroidJavaObject GetAccessor()
         {
-            if (activity == null)
+            if (accessor == null)
             {
-                var cls_Controller = new AndroidJavaClass("com.nirvana.channelagent.Accessor");
-                activity = cls_Controller.CallStatic<AndroidJavaObject>("Singleton");
+                accessor = new AndroidJavaClass("com.nirvana.channelagent.Accessor").CallStatic<AndroidJavaObject>("Singleton");
 
-                activity.Call("SetEventListener", javaListener);
+                accessor.Call("SetEventListener", javaListener);
             }
-            return activity;
+            return accessor;
         }
 
         #region ChannelAgent Arrived Event
@@ -196,8 +178,8 @@ namespace Nirvana
                     loginData.DynamicParams = javaLoginData.Call<string[]>("GetDynamicParams");
                     loginData.TimeStamp = javaLoginData.Call<string>("GetTimeStamp");
                     Debug.Log("onLogin SetCustomArray ");
-                    AndroidJavaObject customAndArray = javaLoginData.Call<AndroidJavaObject>("GetCustomArray");
-                    loginData.CustomArray = loginData.SetCustomArray(customAndArray);
+                    AndroidJavaObject javaCustomArray = javaLoginData.Call<AndroidJavaObject>("GetCustomArray");
+                    loginData.CustomArray = loginData.SetCustomArray(javaCustomArray);
                     ToMainThread.PostTask(() =>
                     {
                         // Checked again because the handler may be cleared before the posted task
@@ -229,21 +211,21 @@ namespace Nirvana
             {
                 if (ChannelAgent.chargeCallback != null)
                 {
-                    ChargeData chargeDate = new ChargeData();
-                    chargeDate.OpenId = javaChargeData.Call<string>("GetOpenId");
-                    chargeDate.OpenKey = javaChargeData.Call<string>("GetOpenKey");
-                    chargeDate.PayToken = javaChargeData.Call<string>("GetPayToken");
-                    chargeDate.Pf = javaChargeData.Call<string>("GetPf");
-                    chargeDate.PfKey = javaChargeData.Call<string>("GetPfKey");
-                    chargeDate.SessionId = javaChargeData.Call<string>("GetSessionId");
-                    chargeDate.SessionType = javaChargeData.Call<string>("GetSessionType");
-                    chargeDate.TimeStamp = javaChargeData.Call<string>("GetTimeStamp");
-                    chargeDate.Url = javaChargeData.Call<string>("GetUrl");
-                    chargeDate.Error = javaChargeData.Call<string>("GetError");
-                    chargeDate.OrderId = javaChargeData.Call<string>("GetOrderId");
-                    chargeDate.ProductId = javaChargeData.Call<string>("GetProductId");
-                    chargeDate.DynamicParams = javaChargeData.Call<string[]>("GetDynamicParams"); ;
-                    ToMainThread.PostTask(() => ChannelAgent.chargeCallback(chargeDate));
+                    ChargeData chargeData = new ChargeData();
+                    chargeData.OpenId = javaChargeData.Call<string>("GetOpenId");
+                    chargeData.OpenKey = javaChargeData.Call<string>("GetOpenKey");
+                    chargeData.PayToken = javaChargeData.Call<string>("GetPayToken");
+                    chargeData.Pf = javaChargeData.Call<string>("GetPf");
+                    chargeData.PfKey = javaChargeData.Call<string>("GetPfKey");
+                    chargeData.SessionId = javaChargeData.Call<string>("GetSessionId");
+                    chargeData.SessionType = javaChargeData.Call<string>("GetSessionType");
+                    chargeData.TimeStamp = javaChargeData.Call<string>("GetTimeStamp");
+                    chargeData.Url = javaChargeData.Call<string>("GetUrl");
+                    chargeData.Error = javaChargeData.Call<string>("GetError");
+                    chargeData.OrderId = javaChargeData.Call<string>("GetOrderId");
+                    chargeData.ProductId = javaChargeData.Call<string>("GetProductId");
+                    chargeData.DynamicParams = javaChargeData.Call<string[]>("GetDynamicParams");
+                    ToMainThread.PostTask(() => ChannelAgent.chargeCallback(chargeData));
                 }
             }
 
