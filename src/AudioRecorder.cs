@@ -11,9 +11,8 @@ namespace Nirvana
 
         public static void Start()
         {
-            AndroidJavaClass recorder = GetAudioRecorder();
             // The boolean start result is thrown away.
-            recorder.CallStatic<bool>("start");
+            GetAudioRecorder().CallStatic<bool>("start");
         }
 
         /// <summary>
@@ -21,20 +20,17 @@ namespace Nirvana
         /// </summary>
         public static string Stop()
         {
-            AndroidJavaClass recorder = GetAudioRecorder();
-            return recorder.CallStatic<string>("stop");
+            return GetAudioRecorder().CallStatic<string>("stop");
         }
 
         public static bool PlayRecord(string path)
         {
-            AndroidJavaClass recorder = GetAudioRecorder();
-            return recorder.CallStatic<bool>("playRecord", path);
+            return GetAudioRecorder().CallStatic<bool>("playRecord", path);
         }
 
         public static void StopPlayRecord()
         {
-            AndroidJavaClass recorder = GetAudioRecorder();
-            recorder.CallStatic("stopPlayRecord");
+            GetAudioRecorder().CallStatic("stopPlayRecord");
         }
 
         private static AndroidJavaClass GetAudioRecorder()
