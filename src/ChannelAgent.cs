@@ -16,7 +16,7 @@ namespace Nirvana
         public delegate void DoExitAction();
 
         public delegate void ChargeCallBack(ChargeData chargedata);
-        public delegate void PayCallBack(PayData chargedata);
+        public delegate void PayCallBack(PayData payData);
         public delegate void PayResultVerifyCallBack(PayResultVerifyData verifyData);
         public delegate void InitCallBack(string result);
         #endregion

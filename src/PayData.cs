@@ -67,8 +67,7 @@ namespace Nirvana
         #endregion
         internal static PayData CreateByJson(string json)
         {
-            PayData payData = JsonUtility.FromJson<PayData>(json);
-            return payData;
+            return JsonUtility.FromJson<PayData>(json);
         }
 
         public override string ToString()

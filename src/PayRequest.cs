@@ -105,7 +105,7 @@ namespace Nirvana
         {
             // MoneyAmount and Type are not included in this text.
             return string.Format("Nirvana.PayRequest:\nOrderId = {0}\nProductId = {1}\nCurrencyAmount = {2}\nCurrencyName = {3}\nCount = {4}\nProductName = {5}\nProductDescription = {6}",
-                OrderId, ProductId, CurrencyAmount, CurrencyName, Count, ProductName, ProductDescription, CurrencyName);
+                OrderId, ProductId, CurrencyAmount, CurrencyName, Count, ProductName, ProductDescription);
         }
     }
 }

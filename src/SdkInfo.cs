@@ -1,3 +1,4 @@
+using System;
 using UnityEngine;
 
 namespace Nirvana
@@ -5,7 +6,7 @@ namespace Nirvana
     /// <summary>
     /// Platform display flags and zone, read back from the Java side on each GetSDKInfo call.
     /// </summary>
-    [SerializeField]
+    [Serializable]
     public class SdkInfo
     {
         [SerializeField]
@@ -33,22 +34,20 @@ namespace Nirvana
 
         internal static SdkInfo CreateByJson(string jsonData)
         {
-            SdkInfo sdkInfo = JsonUtility.FromJson<SdkInfo>(jsonData);
-            return sdkInfo;
+            return JsonUtility.FromJson<SdkInfo>(jsonData);
         }
 
         /// <summary>
-        /// Overwrites all six fields from the Java object's getters; the parameter holds the SDK
-        /// info object, not a user.
+        /// Overwrites all six fields from the Java object's getters.
         /// </summary>
-        internal void FillAndroidDataSource(AndroidJavaObject javaUserInfo)
+        internal void FillAndroidDataSource(AndroidJavaObject javaSdkInfo)
         {
-            facebookShow = javaUserInfo.Call<int>("GetFacebookShow");
-            morePayShow = javaUserInfo.Call<int>("GetMorePayShow");
-            facebookEffectShow = javaUserInfo.Call<int>("GetFacebookEffectShow");
-            evalShow = javaUserInfo.Call<int>("GetEvalShow");
-            sdkInfoZoneId = javaUserInfo.Call<string>("GetSDKInfoZoneId");
-            isSDKInfoReady = javaUserInfo.Call<bool>("GetSDKInfoReady");
+            facebookShow = javaSdkInfo.Call<int>("GetFacebookShow");
+            morePayShow = javaSdkInfo.Call<int>("GetMorePayShow");
+            facebookEffectShow = javaSdkInfo.Call<int>("GetFacebookEffectShow");
+            evalShow = javaSdkInfo.Call<int>("GetEvalShow");
+            sdkInfoZoneId = javaSdkInfo.Call<string>("GetSDKInfoZoneId");
+            isSDKInfoReady = javaSdkInfo.Call<bool>("GetSDKInfoReady");
         }
 
         public int FacebookShow

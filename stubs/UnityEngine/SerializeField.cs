@@ -4,8 +4,9 @@ using System;
 namespace UnityEngine
 {
     /// <summary>
-    /// Marks a non-public field that JsonUtility serializes; it may stand on any declaration.
+    /// Marks a non-public field that JsonUtility serializes.
     /// </summary>
+    [AttributeUsage(AttributeTargets.Field)]
     public sealed class SerializeField : Attribute
     {
     }
